@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class escotilha : MonoBehaviour
+{
+	public Vector3 posiInicial;
+	public GameObject olha;
+
+	public virtual void Start ()
+	{
+		// Start point is one local X scale to the left of the placed position.
+		posiInicial = transform.position - new Vector3((float) transform.localScale.x, (float) 0, (float) 0);
+	}
+	
+	public virtual void Update ()
+	{
+	}
+
+	public virtual void Main ()
+	{
+	}
+}
