@@ -27,19 +27,21 @@ public class GUI_bar : MonoBehaviour
 			tempo = 0.5f;
 		}
 		// Wheel up moves 0.1 from range to force; blocked once range is at or below 0.1. Each step
-		// moves the gauge index by one.
+		// moves the gauge index by one, within 0..18.
 		if (Input.GetAxis("Mouse ScrollWheel") > 0 && !((GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range <= 0.1f))
 		{
 			(GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).force = (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).force + 0.1f;
 			(GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range = (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range - 0.1f;
-			index --;
+			if (index > 0)
+				index --;
 			tempo = 0.5f;
 		}
 		if (Input.GetAxis("Mouse ScrollWheel") < 0 && !((GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).force <= 0.1f))
 		{
 			(GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).force = (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).force - 0.1f;
 			(GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range = (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range + 0.1f;
-			index ++;
+			if (index < 18)
+				index ++;
 			tempo = 0.5f;
 		}
 		tempo -= Time.deltaTime;

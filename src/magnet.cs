@@ -98,8 +98,8 @@ public class magnet : MonoBehaviour
 			// Hatches turn within a fixed 5 units, independent of range.
 			if (Vector3.Distance(transform.position, esc.transform.position) < 5)
 			{
-				esc.transform.LookAt(transform);
-				// Strips the X and Y tilt so the hatch only rotates about Z toward the magnet.
+				// Turns the hatch's +X toward the magnet about Z only; the lines below strip any X and Y tilt.
+				esc.transform.rotation = Quaternion.Euler((float) 0, (float) 0, Mathf.Atan2(transform.position.y - esc.transform.position.y, transform.position.x - esc.transform.position.x) * Mathf.Rad2Deg);
 				esc.transform.Rotate(-esc.transform.rotation.eulerAngles.x, -esc.transform.rotation.eulerAngles.y, (float) 0);
 				Quaternion rot = esc.transform.rotation;
 				Vector3 euler = rot.eulerAngles;

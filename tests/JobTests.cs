@@ -58,10 +58,12 @@ public class JobTests
 	[Fact]
 	public void WheelAndKeysStopAtTheGaugeEnds ()
 	{
+		Host.Frame("e");
 		for (int i = 0; i < 10; i++)
 			Host.Frame(wheel: 1);
 		Host.Frame("e");
 		Assert.Equal("1.9 0.1 0", Gauge());
+		Host.Frame("q");
 		for (int i = 0; i < 19; i++)
 			Host.Frame(wheel: -1);
 		Host.Frame("q");
@@ -202,7 +204,7 @@ public class JobTests
 		Assert.Equal("(0.00, 0.00, 0.00)", Host.hatch.transform.rotation.eulerAngles.ToString());
 		Host.bruno.create_magnet(0, 1, 2);
 		Host.Frame();
-		Assert.Matches(@"^\(0\.00, 0\.00, [1-9]", Host.hatch.transform.rotation.eulerAngles.ToString());
+		Assert.Equal("(0.00, 0.00, 210.47)", Host.hatch.transform.rotation.eulerAngles.ToString());
 	}
 
 	[Fact]

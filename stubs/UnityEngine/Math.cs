@@ -78,12 +78,6 @@ namespace UnityEngine
 			return new Quaternion(N.Quaternion.CreateFromYawPitchRoll(y * Mathf.Deg2Rad, x * Mathf.Deg2Rad, z * Mathf.Deg2Rad));
 		}
 
-		// The forward axis (+Z) along forward, the up axis toward world up.
-		public static Quaternion LookRotation (Vector3 forward)
-		{
-			return new Quaternion(N.Quaternion.CreateFromRotationMatrix(N.Matrix4x4.CreateWorld(N.Vector3.Zero, -forward.numerics, N.Vector3.UnitY)));
-		}
-
 		// Each angle in [0, 360).
 		public Vector3 eulerAngles
 		{
@@ -117,10 +111,16 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public const float Deg2Rad = System.MathF.PI / 180;
+		public const float Rad2Deg = 180 / System.MathF.PI;
 
 		public static float Abs (float f)
 		{
 			return System.Math.Abs(f);
+		}
+
+		public static float Atan2 (float y, float x)
+		{
+			return System.MathF.Atan2(y, x);
 		}
 	}
 }

@@ -163,10 +163,5 @@ namespace UnityEngine
 		{
 			rotation = rotation * Quaternion.Euler(xAngle, yAngle, zAngle);
 		}
-
-		public void LookAt (Transform target)
-		{
-			rotation = Quaternion.LookRotation(target.position - position);
-		}
 	}
 }
