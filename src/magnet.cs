@@ -54,15 +54,15 @@ public class magnet : MonoBehaviour
 	public virtual void atrai ()
 	{
 		var metalsp = GameObject.FindGameObjectsWithTag("metalp");
-		GameObject ezk;
+		GameObject metal;
 		Vector3 difSp;
 		for (int i = 0, count = metalsp.Length; i < count; i++)
 		{
-			ezk = metalsp[i];
+			metal = metalsp[i];
 			// Reach is range * 5 units, half that of a wave.
-			if (Vector3.Distance(transform.position, ezk.transform.position) < (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range * 5)
+			if (Vector3.Distance(transform.position, metal.transform.position) < (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range * 5)
 			{
-				difSp = transform.position - ezk.transform.position;
+				difSp = transform.position - metal.transform.position;
 				// Per-axis inverse of the offset: closer objects get larger steps. With 10 over
 				// the offset, any axis within 10 units reaches the clamp of 1, e.g. offset 20
 				// gives 0.5.
@@ -87,7 +87,7 @@ public class magnet : MonoBehaviour
 				// Force scales the clamped step, which is then applied per second through
 				// deltaTime.
 				difSp *= (float)(GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).force;
-				ezk.transform.position = ezk.transform.position + difSp * Time.deltaTime;
+				metal.transform.position = metal.transform.position + difSp * Time.deltaTime;
 			}
 		}
 		var escotilhas = GameObject.FindGameObjectsWithTag("escotilha");
@@ -118,14 +118,14 @@ public class magnet : MonoBehaviour
 	public virtual void repele ()
 	{
 		var metalsn = GameObject.FindGameObjectsWithTag("metaln");
-		GameObject ezk;
+		GameObject metal;
 		Vector3 difSn;
 		for (int i = 0, count = metalsn.Length; i < count; i++)
 		{
-			ezk = metalsn[i];
-			if (Vector3.Distance(transform.position, ezk.transform.position) < (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range * 5)
+			metal = metalsn[i];
+			if (Vector3.Distance(transform.position, metal.transform.position) < (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range * 5)
 			{
-				difSn = transform.position - ezk.transform.position;
+				difSn = transform.position - metal.transform.position;
 				// Uses 1 over the offset, so push saturates only within 1 unit, e.g. offset 4
 				// gives 0.25.
 				difSn.x = 1 / difSn.x;
@@ -148,7 +148,7 @@ public class magnet : MonoBehaviour
 				}
 				difSn *= (float)(GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).force;
 				// Subtracting moves the object away from the magnet.
-				ezk.transform.position = ezk.transform.position - difSn * Time.deltaTime;
+				metal.transform.position = metal.transform.position - difSn * Time.deltaTime;
 			}
 		}
 	}

@@ -100,15 +100,15 @@ public class wave : MonoBehaviour
 	public virtual void atrai ()
 	{
 		var metalsp = GameObject.FindGameObjectsWithTag("metalp");
-		GameObject ezk;
+		GameObject metal;
 		Vector3 difSp = default(Vector3);
 		for (int i = 0, count = metalsp.Length; i < count; i++)
 		{
-			ezk = metalsp[i];
+			metal = metalsp[i];
 			// Wave reach is range * 10, twice that of a magnet.
-			if (Vector3.Distance(transform.position, ezk.transform.position) < (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range * 10)
+			if (Vector3.Distance(transform.position, metal.transform.position) < (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range * 10)
 			{
-				difSp = transform.position - ezk.transform.position;
+				difSp = transform.position - metal.transform.position;
 				// Step per axis is 1 over the offset, clamped to [-1, 1].
 				difSp.x = 1 / difSp.x;
 				difSp.y = 1 / difSp.y;
@@ -129,7 +129,7 @@ public class wave : MonoBehaviour
 					difSp.y = -1;
 				}
 				difSp *= (float)(GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).force;
-				ezk.transform.position = ezk.transform.position + difSp * Time.deltaTime;
+				metal.transform.position = metal.transform.position + difSp * Time.deltaTime;
 			}
 		}
 		// Keys are pulled within the same reach, but the step is not scaled by force.
@@ -167,14 +167,14 @@ public class wave : MonoBehaviour
 	public virtual void repele ()
 	{
 		var metalsn = GameObject.FindGameObjectsWithTag("metaln");
-		GameObject ezk;
+		GameObject metal;
 		Vector3 difSn;
 		for (int i = 0, count = metalsn.Length; i < count; i++)
 		{
-			ezk = metalsn[i];
-			if (Vector3.Distance(transform.position, ezk.transform.position) < (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range * 10)
+			metal = metalsn[i];
+			if (Vector3.Distance(transform.position, metal.transform.position) < (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range * 10)
 			{
-				difSn = transform.position - ezk.transform.position;
+				difSn = transform.position - metal.transform.position;
 				difSn.x = 1 / difSn.x;
 				difSn.y = 1 / difSn.y;
 				if (difSn.x > 1)
@@ -194,7 +194,7 @@ public class wave : MonoBehaviour
 					difSn.y = -1;
 				}
 				difSn *= (float)(GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).force;
-				ezk.transform.position = ezk.transform.position - difSn * Time.deltaTime;
+				metal.transform.position = metal.transform.position - difSn * Time.deltaTime;
 			}
 		}
 	}
