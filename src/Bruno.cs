@@ -24,11 +24,10 @@ public class Bruno : MonoBehaviour
 	/// </summary>
 	public virtual GameObject create_wave (double angle, double posiX, double posiY, double timeToLive, int maxHits)
 	{
-		GameObject newWave;
 		// Spawns at the given point with no rotation, then turns to the angle about Z only, so the
 		// wave's local +X is its travel direction.
-		newWave = (GameObject) Object.Instantiate(wavePrefab, new Vector3( (float) posiX,  (float) posiY, (float) 0), Quaternion.Euler( (float) 0,  (float) 0,  (float) 0));
-		newWave.transform.rotation = Quaternion.Euler( (float) 0,  (float) 0,  (float) angle);
+		GameObject newWave = (GameObject) Object.Instantiate(wavePrefab, new Vector3((float) posiX, (float) posiY, 0), Quaternion.identity);
+		newWave.transform.rotation = Quaternion.Euler(0, 0, (float) angle);
 		(newWave.transform.GetComponent("wave") as wave).start_angle = angle;
 		(newWave.transform.GetComponent("wave") as wave).maxHits = maxHits;
 		(newWave.transform.GetComponent("wave") as wave).start_position = new Vector2 ((float)posiX, (float) posiY);
@@ -42,9 +41,8 @@ public class Bruno : MonoBehaviour
 	/// </summary>
 	public virtual GameObject create_magnet (double angle, double posiX, double posiY)
 	{
-		GameObject newMagnet;
-		newMagnet = (GameObject) Object.Instantiate(magnetPrefab, new Vector3( (float) posiX,  (float) posiY, (float) 0), Quaternion.Euler( (float) 0,  (float) 0,  (float) 0));
-		newMagnet.transform.rotation = Quaternion.Euler( (float) 0,  (float) 0,  (float) angle);
+		GameObject newMagnet = (GameObject) Object.Instantiate(magnetPrefab, new Vector3((float) posiX, (float) posiY, 0), Quaternion.identity);
+		newMagnet.transform.rotation = Quaternion.Euler(0, 0, (float) angle);
 		(newMagnet.transform.GetComponent("magnet") as magnet).start_angle = angle;
 		(newMagnet.transform.GetComponent("magnet") as magnet).start_position = new Vector2 ((float)posiX, (float) posiY);
 		return newMagnet;

@@ -8,7 +8,7 @@ public class escotilha : MonoBehaviour
 	public virtual void Start ()
 	{
 		// Start point is one local X scale to the left of the placed position.
-		posiInicial = transform.position - new Vector3((float) transform.localScale.x, (float) 0, (float) 0);
+		posiInicial = transform.position - new Vector3(transform.localScale.x, 0, 0);
 	}
 	
 	public virtual void Update ()

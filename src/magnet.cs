@@ -16,19 +16,15 @@ public class magnet : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		Transform obj;
-		Transform particleObj;
-		obj = transform.Find("particle");
-		foreach (Transform child in obj)
+		foreach (Transform child in transform.Find("particle"))
 		{
-			particleObj = child;
 			// Particle scale follows range, so the visible area grows with reach.
-			particleObj.transform.localScale = new Vector3((float) 1, (float) 1, (float) 1) * (float)(GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range;
+			child.localScale = Vector3.one * (float)(GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range;
 		}
 		if (!ancorado)
 		{
-			transform.Find("image").Rotate((float) 0, (float) 0, 720 * Time.deltaTime);
-			transform.Translate((float)(speed * Time.deltaTime), (float) 0, (float) 0);
+			transform.Find("image").Rotate(0, 0, 720 * Time.deltaTime);
+			transform.Translate((float)(speed * Time.deltaTime), 0, 0);
 		}
 		else
 		{
@@ -99,8 +95,8 @@ public class magnet : MonoBehaviour
 			if (Vector3.Distance(transform.position, esc.transform.position) < 5)
 			{
 				// Turns the hatch's +X toward the magnet about Z only; the lines below strip any X and Y tilt.
-				esc.transform.rotation = Quaternion.Euler((float) 0, (float) 0, Mathf.Atan2(transform.position.y - esc.transform.position.y, transform.position.x - esc.transform.position.x) * Mathf.Rad2Deg);
-				esc.transform.Rotate(-esc.transform.rotation.eulerAngles.x, -esc.transform.rotation.eulerAngles.y, (float) 0);
+				esc.transform.rotation = Quaternion.Euler(0, 0, Mathf.Atan2(transform.position.y - esc.transform.position.y, transform.position.x - esc.transform.position.x) * Mathf.Rad2Deg);
+				esc.transform.Rotate(-esc.transform.rotation.eulerAngles.x, -esc.transform.rotation.eulerAngles.y, 0);
 				Quaternion rot = esc.transform.rotation;
 				Vector3 euler = rot.eulerAngles;
 				euler.x = 0;

@@ -17,8 +17,8 @@ public class painelPorta : MonoBehaviour {
 		// Only a wave hit opens the door; the swap between children is one-way.
 		if (coll.gameObject.tag == "wave")
 		{
-			(porta.transform.Find("closed")).gameObject.active = false;
-			(porta.transform.Find("opened")).gameObject.active = true;
+			porta.transform.Find("closed").gameObject.active = false;
+			porta.transform.Find("opened").gameObject.active = true;
 		}
 	}
 

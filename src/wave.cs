@@ -45,14 +45,14 @@ public class wave : MonoBehaviour
 		}
 		if (oscila != 0)
 		{
-			transform.Translate((float) 0, 0.1f * oscila / 30, (float) 0);
+			transform.Translate(0, 0.1f * oscila / 30, 0);
 		}
 		// A short-lived effect is left behind on every even oscila value, about every other frame.
 		if (oscila % 2 == 0)
 		{
-			Object.Destroy(Object.Instantiate(prefEffect, transform.position, transform.rotation), (float) 1);
+			Object.Destroy(Object.Instantiate(prefEffect, transform.position, transform.rotation), 1);
 		}
-		transform.Translate((float)(speed * Time.deltaTime), (float) 0, (float) 0);
+		transform.Translate((float)(speed * Time.deltaTime), 0, 0);
 		atrai();
 		repele();
 	}

@@ -33,6 +33,11 @@ namespace UnityEngine
 		{
 		}
 
+		public static Vector3 one
+		{
+			get { return new Vector3(1, 1, 1); }
+		}
+
 		internal N.Vector3 numerics
 		{
 			get { return new N.Vector3(x, y, z); }
@@ -71,6 +76,11 @@ namespace UnityEngine
 		Quaternion (N.Quaternion q)
 		{
 			this.q = q;
+		}
+
+		public static Quaternion identity
+		{
+			get { return new Quaternion(N.Quaternion.Identity); }
 		}
 
 		public static Quaternion Euler (float x, float y, float z)
