@@ -1,4 +1,4 @@
-// The example: builds the scene, plays each job of the scripts once and prints what came of it.
+// The example: builds the scene, plays each thing the scripts do once and prints what came of it.
 // Lines that start with "label" are what the scripts' OnGUI would draw on that frame.
 using UnityEngine;
 

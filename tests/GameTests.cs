@@ -1,4 +1,4 @@
-// One test a job of shared/jobs.md, then the rules they rest on, each in a fresh scene that the example builds.
+// One test for each thing the scripts do, then the rules they rest on, each in a fresh scene that the example builds.
 using System;
 using System.IO;
 using UnityEngine;
@@ -6,9 +6,9 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
-	public JobTests ()
+	public GameTests ()
 	{
 		Host.Build();
 		Host.Frame();
