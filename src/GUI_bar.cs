@@ -28,7 +28,7 @@ public class GUI_bar : MonoBehaviour
 		}
 		// Wheel up moves 0.1 from range to force; blocked once range is at or below 0.1. Each step
 		// moves the gauge index by one, within 0..18.
-		if (Input.GetAxis("Mouse ScrollWheel") > 0 && !((GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range <= 0.1f))
+		if (Input.GetAxis("Mouse ScrollWheel") > 0 && (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range > 0.1f)
 		{
 			(GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).force = (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).force + 0.1f;
 			(GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range = (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range - 0.1f;
@@ -36,7 +36,7 @@ public class GUI_bar : MonoBehaviour
 				index --;
 			tempo = 0.5f;
 		}
-		if (Input.GetAxis("Mouse ScrollWheel") < 0 && !((GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).force <= 0.1f))
+		if (Input.GetAxis("Mouse ScrollWheel") < 0 && (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).force > 0.1f)
 		{
 			(GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).force = (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).force - 0.1f;
 			(GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range = (GameObject.Find("Bruno").GetComponent("Bruno") as Bruno).range + 0.1f;
@@ -50,7 +50,7 @@ public class GUI_bar : MonoBehaviour
 	public virtual void OnGUI ()
 	{
 		// The gauge is drawn only while tempo is positive.
-		if (!(tempo <= 0))
+		if (tempo > 0)
 			GUI.Label(new Rect(4, 0, Screen.width * 0.2f, Screen.width * 0.2f), bars[index]);
 	}
 

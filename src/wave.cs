@@ -101,7 +101,7 @@ public class wave : MonoBehaviour
 	{
 		var metalsp = GameObject.FindGameObjectsWithTag("metalp");
 		GameObject metal;
-		Vector3 difSp = default(Vector3);
+		Vector3 difSp;
 		for (int i = 0, count = metalsp.Length; i < count; i++)
 		{
 			metal = metalsp[i];
