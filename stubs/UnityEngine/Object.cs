@@ -135,8 +135,8 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		public Vector3 position;
-		public Quaternion rotation = Quaternion.Euler(0, 0, 0);
-		public Vector3 localScale = new Vector3(1, 1, 1);
+		public Quaternion rotation = Quaternion.identity;
+		public Vector3 localScale = Vector3.one;
 		readonly List<Transform> children = new List<Transform>();
 
 		public void SetParent (Transform parent)
